@@ -1,6 +1,31 @@
 using System; 
 using System.Numerics; 
 
+public abstract class Base_StateSpace {
+}
+public class StateSpace_StateSpace : Base_StateSpace {
+  public readonly BigInteger i;
+  public readonly BigInteger a;
+  public readonly BigInteger b;
+  public readonly BigInteger n;
+  public StateSpace_StateSpace(BigInteger i, BigInteger a, BigInteger b, BigInteger n) {
+    this.i = i;
+    this.a = a;
+    this.b = b;
+    this.n = n;
+  }
+  public override bool Equals(object other) {
+    var oth = other as StateSpace_StateSpace;
+    return ((oth != null) && this.i.Equals(oth.i) && this.a.Equals(oth.a) && this.b.Equals(oth.b) && this.n.Equals(oth.n));
+  }
+  public override int GetHashCode() {
+    return HashCode.Combine(this.i, this.a, this.b, this.n);
+  }
+  public override string ToString() {
+    return "StateSpace(" + this.i + ", " + this.a + ", " + this.b + ", " + this.n + ")";
+  }
+}
+
 public struct StateSpace {
   Base_StateSpace _d;
   static Base_StateSpace theDefault;
