@@ -99,7 +99,7 @@ public class @__default {
       } else {
         // Plain double recursion takes exponential time, so this is fit only for small n such as
         // the 5 used here.
-        return ((@__default.fibb((n) - (BigInteger.One))) + (@__default.fibb((n) - (new BigInteger(2.0)))));
+        return ((@__default.fibb((n) - (BigInteger.One))) + (@__default.fibb((n) - (new BigInteger(2)))));
       }
     }
   }
@@ -114,7 +114,7 @@ public class @__default {
     }
     // Stopping at i <= 2 rather than zero still applies one last shift. That is why n = 1 and n =
     // 2 both end with a = 1.
-    if (((initialState).dtor_i) <= (new BigInteger(2.0))) {
+    if (((initialState).dtor_i) <= (new BigInteger(2))) {
       System.Console.Write((Dafny.Sequence<char>.FromString("\ntest2\n")));
       System.Console.Write((initialState));
       finalState = new StateSpace(new StateSpace_StateSpace(BigInteger.Zero, ((initialState).dtor_a) + ((initialState).dtor_b), (initialState).dtor_a, (initialState).dtor_n));
@@ -140,7 +140,7 @@ public class @__default {
   {
     BigInteger n = BigInteger.Zero;
     BigInteger nOut = BigInteger.Zero;
-    nOut = new BigInteger(5.0);
+    nOut = new BigInteger(5);
     n = nOut;
     StateSpace initialState = new StateSpace();
     var rhoOut = (@__default.rho(n));
