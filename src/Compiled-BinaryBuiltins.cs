@@ -139,18 +139,12 @@ public class @__default {
   public static void Main()
   {
     BigInteger n = BigInteger.Zero;
-    BigInteger nOut = BigInteger.Zero;
-    nOut = new BigInteger(5);
-    n = nOut;
+    n = new BigInteger(5);
     StateSpace initialState = new StateSpace();
-    var rhoOut = (@__default.rho(n));
-    initialState = rhoOut;
+    initialState = @__default.rho(n);
     StateSpace finalState = new StateSpace();
-    StateSpace transitionsOut = new StateSpace();
-    @__default.FibonacciTransitions(initialState, out transitionsOut);
-    finalState = transitionsOut;
-    StateSpace resultState = finalState;
-    BigInteger piResult = (@__default.pi(resultState));
+    @__default.FibonacciTransitions(initialState, out finalState);
+    BigInteger piResult = (@__default.pi(finalState));
     System.Console.Write(piResult.ToString());
     System.Console.Write('\n');
     // Printed after the state-machine result so the two values can be compared.
